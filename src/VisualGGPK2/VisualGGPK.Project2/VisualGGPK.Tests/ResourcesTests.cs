@@ -16,8 +16,9 @@ namespace VisualGGPK.Tests {
 
         [Fact]
         public void EveryUiTextIsThere() {
-            Assert.Equal(41, Texts().Length);
-            Assert.All(Texts(), p => Assert.False(string.IsNullOrWhiteSpace((string)p.GetValue(null)), p.Name));
+            var texts = Texts();
+            Assert.Equal(41, texts.Length);
+            Assert.All(texts, p => Assert.False(string.IsNullOrWhiteSpace((string)p.GetValue(null)), p.Name));
         }
 
         [Theory]
